@@ -24,6 +24,7 @@ public class Carmove : MonoBehaviour {
 	//Carcontroll
 	public float _fCarSpeed = 10.0f;
 	public float AccRotate=30.0f;
+	public float SteerRate=10.0f;
 	private float TopSpeed;
 	private int  objTouchId=-1;
 	public float Distance;
@@ -45,7 +46,9 @@ public class Carmove : MonoBehaviour {
 	
 	
 	
-	float Score;
+	public float Score;
+	public float TimeforAnimation;
+	public float Axis;
 	float currentSteerAngel;
 	float mfNearMissTime;
 	float lowestSteerAtSpeed = 45;
@@ -88,6 +91,12 @@ public class Carmove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if(!Camera.main.GetComponent<CamarFollowing>().mbPause){
+			SpeedControl();
+			mbBrakelight=mbBrake;
+			BrakelightFunction();
+			MoveCar();
+		}
 		mfNearMissTime+=Time.deltaTime;
 		if(mfNearMissTime>5.0f){
 			mfNearMissTime=0.0f;
@@ -96,6 +105,7 @@ public class Carmove : MonoBehaviour {
 		Vector3 pos=transform.position;
 		Distance=pos.z;
 		Distance=Distance/1000;
+		DisplaYspeed=_fCarSpeed*2;
 		if(DisplaYspeed>50){
 			ScoreAddition();
 		}
@@ -106,6 +116,25 @@ public class Carmove : MonoBehaviour {
 	}
 	
 
+	
+	void MoveCar(){
+		if(mbAccelarator){
+			_fCarSpeed+=AccRotate*Time.deltaTime;
+			if(_fCarSpeed>TopSpeed)
+				_fCarSpeed=TopSpeed;
+		}
+		else if(mbBrake){
+			_fCarSpeed-=AccRotate*Time.deltaTime;
+			if(_fCarSpeed<10.0f)
+				_fCarSpeed=10.0f;
+		}
+		Axis=Input.GetAxis("Horizontal");
+		if(Axis!=0)
+			TimeforAnimation+=Axis*Time.deltaTime;
+		else
+			TimeforAnimation=0;
+		transform.position+=new Vector3(Axis*SteerRate*Time.deltaTime,0,_fCarSpeed*Time.deltaTime);
+	}
 	
 	void BrakelightFunction(){
 		if(mbBrakelight){
@@ -150,7 +179,7 @@ public class Carmove : MonoBehaviour {
 						HighScore = HighScore;
 					}
 					destroyControl();
-					MenuScreenManager.Instance.LoadScreen("GameOver");
+					UIHandler.ShowScreen("GameOverScreen");
 					
 				}
 				else{
@@ -177,7 +206,7 @@ public class Carmove : MonoBehaviour {
 						HighScore = HighScore;
 					}
 					destroyControl();
-					MenuScreenManager.Instance.LoadScreen("GameOver");
+					UIHandler.ShowScreen("GameOverScreen");
 				
 				}
 				else{
@@ -206,7 +235,7 @@ public class Carmove : MonoBehaviour {
 						HighScore = HighScore;
 					}
 					destroyControl();
-					MenuScreenManager.Instance.LoadScreen("GameOver");
+					UIHandler.ShowScreen("GameOverScreen");
 					
 				}
 				else{
@@ -303,6 +332,7 @@ public class Carmove : MonoBehaviour {
 	}
 	
 	public void COntrollGameobj(){
+		destroyControl();
 		mgoBrake = Instantiate(_goBrake);
 		mgoAccelarator = Instantiate(_goAccelarator);
 		mgoHorn =Instantiate(_goHorn);
@@ -323,6 +353,10 @@ public class Carmove : MonoBehaviour {
 			Destroy(mgoHorn);
 			mgoHorn=null;
 		}
+	}
+	
+	void OnDestroy(){
+		destroyControl();
 	}
 	
 	IEnumerator  CarBlinking(){

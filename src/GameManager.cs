@@ -77,5 +77,10 @@ public void hidecontrols(){
 			PlayerPrefs.SetInt("Control", PlayerPrefs.GetInt("Control"));
 		else
 			PlayerPrefs.SetInt("Control", 1);
+		
+		if (PlayerPrefs.HasKey("Mode"))
+			PlayerPrefs.SetInt("Mode", PlayerPrefs.GetInt("Mode"));
+		else
+			PlayerPrefs.SetInt("Mode", 2);
 	}
 }

@@ -15,7 +15,7 @@ public class GameOverScreen : MonoBehaviour
 		// Initialize screen objects
 		gameObject.GetComponent<Canvas>().worldCamera = GameObject.Find ("UICamara").GetComponent<Camera>();
 		mgoGameManager = GameObject.Find ("Gamemanger");
-		Scoretxt.text=PlayerPrefs.GetInt("myScore").ToString();
+		Scoretxt.text=PlayerPrefs.GetInt("YourScore"+PlayerPrefs.GetInt("Mode")).ToString();
 		Cointxt.text= PlayerPrefs.GetInt("Mycoin").ToString();
  		PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+PlayerPrefs.GetInt("Mycoin"));
 	}

@@ -28,6 +28,7 @@ public class GameplayHandler : MonoBehaviour
 	LoadPlayer();
 	PathCreation();
 	ObstacleCreation();
+	RevalCarCreation();
 	}
 
 	private void LoadPlayer(){
@@ -47,6 +48,11 @@ public class GameplayHandler : MonoBehaviour
 	{
 		mgoObstaclemanager = Instantiate(_goObstacleManager);
 		mgoObstaclemanager.GetComponent<ObstacleManager>()._goCar = mgoCar;
+	}
+	
+	private void RevalCarCreation()
+	{
+		mgoRevalCar = Instantiate(_goRevalCar);
 	}
 	
 	

@@ -31,10 +31,10 @@ public class HUDscreen : MonoBehaviour
 	{
 		if(mgoplayer != null)
 		{
-		speed =mgoplayer.GetComponent<Mmycar>().mfspeed * 4;
+		speed =mgoplayer.GetComponent<Carmove>()._fCarSpeed * 4;
 		Speed.text = speed.ToString("0")+" km/hr";
-		Txdistance.text =mgoplayer.GetComponent<Mmycar>().Distance.ToString("0.0")+ "km";
-		Myscore.text =mgoplayer.GetComponent<Mmycar>().Score.ToString("0");
+		Txdistance.text =mgoplayer.GetComponent<Carmove>().Distance.ToString("0.0")+ "km";
+		Myscore.text =mgoplayer.GetComponent<Carmove>().Score.ToString("0");
 		}
 
 	}
@@ -62,7 +62,7 @@ public class HUDscreen : MonoBehaviour
 	{
 		Debug.Log("Changed control");
 			mgoplayer = GameObject.FindWithTag("Player");
-			mgoplayer.GetComponent<Mmycar>().ControlChanging();
+			mgoplayer.GetComponent<Carmove>().COntrollGameobj();
 	}
 
 }

@@ -26,7 +26,7 @@ public class Roatatecube : MonoBehaviour {
 	void Update ()
 	{
 		TyreRotation ();
-		if(_goCar.GetComponent<Mmycar>().TimeforAnimation>0.5f && !mbRightMove){
+		if(_goCar.GetComponent<Carmove>().TimeforAnimation>0.5f && !mbRightMove){
 				Zrotation=Zrotation+Zangle;
 				Yrotation =Yrotation+Yangle;
 				Xrotation=Xrotation-Xangle;
@@ -34,7 +34,7 @@ public class Roatatecube : MonoBehaviour {
 			CarqTo = Quaternion.Euler (0, Yrotation, 0);
 			mbRightMove = true;
 		}
-		else if(mbRightMove && _goCar.GetComponent<Mmycar>().TimeforAnimation<=0.5f)
+		else if(mbRightMove && _goCar.GetComponent<Carmove>().TimeforAnimation<=0.5f)
 		{
 			Zrotation=Zrotation - Zangle;
 			Yrotation =Yrotation-Yangle;
@@ -45,7 +45,7 @@ public class Roatatecube : MonoBehaviour {
 			}
 
 
-			if(_goCar.GetComponent<Mmycar>().TimeforAnimation<-0.5f && !mbLeftmove)
+			if(_goCar.GetComponent<Carmove>().TimeforAnimation<-0.5f && !mbLeftmove)
 			{
 				Zrotation=Zrotation- Zangle;
 				Yrotation =Yrotation-Yangle;
@@ -54,7 +54,7 @@ public class Roatatecube : MonoBehaviour {
 			CarqTo = Quaternion.Euler (0, Yrotation, 0);
 			mbLeftmove = true;
 			}
-			else if(mbLeftmove && _goCar.GetComponent<Mmycar>().TimeforAnimation>=-0.5f)
+			else if(mbLeftmove && _goCar.GetComponent<Carmove>().TimeforAnimation>=-0.5f)
 			{
 				Zrotation=Zrotation+ Zangle;
 				Yrotation =Yrotation+Yangle;
@@ -74,7 +74,7 @@ public class Roatatecube : MonoBehaviour {
 	{
 		tTempVector.Set (1, 0, 0);
 		WheelRotation=
-			Quaternion.Euler(360, 20*_goCar.GetComponent<Mmycar>().Axis, 0);
+			Quaternion.Euler(360, 20*_goCar.GetComponent<Carmove>().Axis, 0);
 		wheelsTransform[0].rotation=Quaternion.RotateTowards(wheelsTransform[0].rotation, WheelRotation  ,2);
 		wheelsTransform[1].rotation=Quaternion.RotateTowards(wheelsTransform[1].rotation, WheelRotation  ,2);
 		wheelsTransform[0].Rotate(tTempVector, mfspeed);

@@ -1,0 +1,5 @@
+public enum ActionEaseType {
+	ActionEaseIn,
+	ActionEaseOut,
+	ActionEaseInOut
+}

@@ -1,0 +1,6 @@
+public enum ActionState {
+	ActionIdle,
+	ActionRunning,
+	ActionPaused,
+	ActionCompleted
+}

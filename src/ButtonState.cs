@@ -1,0 +1,6 @@
+public enum ButtonState {
+	BUTTON_ENABLED,
+	BUTTON_DISABLED,
+	BUTTON_CLICKED,
+	BUTTON_EXITED
+}

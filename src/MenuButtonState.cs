@@ -1,0 +1,3 @@
+public enum MenuButtonState {
+	BUTTON_STATE_NORMAL
+}
