@@ -324,19 +324,13 @@ namespace UnityEngine
 
 		public static void ReleaseKey(KeyCode key) => Input.sKeys.Remove(key);
 
-		public static void SetAcceleration(Vector3 acceleration) => Input.acceleration = acceleration;
-
 		public static void MouseDown(Vector3 pixel)
 		{
 			Input.mousePosition = pixel;
-			Input.sbMouse = Input.sbMouseDown = true;
+			Input.sbMouseDown = true;
 		}
 
-		public static void MouseUp()
-		{
-			Input.sbMouse = false;
-			Input.sbMouseUp = true;
-		}
+		public static void MouseUp() => Input.sbMouseUp = true;
 
 		// the pixel at which the camera sees a point (the inverse of Camera.ScreenPointToRay)
 		public static Vector3 ScreenPoint(Camera cam, Vector3 world)
@@ -373,6 +367,7 @@ namespace UnityEngine
 					Step();
 					return true;
 				}
+			if (button.GetComponent<BoxCollider2D>() == null || !button.GetComponent<BoxCollider2D>().enabled) return false;
 			Send(button, "OnMouseDown");
 			Step();
 			if (button) Send(button, "OnMouseUp");

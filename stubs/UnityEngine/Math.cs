@@ -10,8 +10,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-		public float magnitude => (float)Math.Sqrt(x * x + y * y);
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -24,9 +22,7 @@ namespace UnityEngine
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 back => new Vector3(0, 0, -1);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
 		public void Set(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
@@ -169,11 +165,7 @@ namespace UnityEngine
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
-		public static float Abs(float f) => Math.Abs(f);
-		public static float Min(float a, float b) => Math.Min(a, b);
-		public static float Max(float a, float b) => Math.Max(a, b);
-		public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+		public static float Lerp(float a, float b, float t) => a + (b - a) * (t < 0 ? 0 : t > 1 ? 1 : t);
 	}
 
 	public static class Random
@@ -181,7 +173,7 @@ namespace UnityEngine
 		static System.Random sRandom = new System.Random(0);
 		public static void InitState(int seed) => sRandom = new System.Random(seed);
 		public static int Range(int min, int max) => max <= min ? min : sRandom.Next(min, max);
-		public static float Range(float min, float max) => min + (float)sRandom.NextDouble() * (max - min);
+		public static float Range(float min, float max) => min + (float)(sRandom.Next() / (double)(int.MaxValue - 1)) * (max - min);
 		public static Vector2 insideUnitCircle
 		{
 			get

@@ -8,16 +8,15 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 1 / 60f;
-		public static float time => (float)Host.sTime;
 	}
 
-	public enum KeyCode { None, Space, Escape, Return, LeftArrow, RightArrow, UpArrow, DownArrow }
+	public enum KeyCode { None, Space, Escape }
 
 	public static class Input
 	{
 		internal static Dictionary<string, float> sAxes = new Dictionary<string, float>();
 		internal static HashSet<KeyCode> sKeys = new HashSet<KeyCode>(), sKeysDown = new HashSet<KeyCode>();
-		internal static bool sbMouse, sbMouseDown, sbMouseUp;
+		internal static bool sbMouseDown, sbMouseUp;
 		public static Vector3 mousePosition { get; internal set; }
 		public static Vector3 acceleration { get; internal set; }
 		public static bool multiTouchEnabled { get; set; }
@@ -27,7 +26,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) => sKeysDown.Contains(key);
 		public static bool GetMouseButtonDown(int button) => button == 0 && sbMouseDown;
 		public static bool GetMouseButtonUp(int button) => button == 0 && sbMouseUp;
-		public static bool GetMouseButton(int button) => button == 0 && sbMouse;
 	}
 
 	public static class Screen
