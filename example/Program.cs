@@ -25,7 +25,7 @@ public static class Program
 				case "wait": Host.Wait(Number(arg)); break;
 				case "click": if (!Host.Click(arg)) Console.WriteLine("no button " + arg + " on show"); break;
 				case "hold": Hold(arg); break;
-				case "release": Host.MouseUp(); Host.Step(); break;
+				case "release": Release(); break;
 				case "axis":
 					string[] axis = arg.Split(' ');
 					Host.SetAxis(axis[0], Number(axis.Length > 1 ? axis[1] : "0"));
@@ -47,7 +47,7 @@ public static class Program
 	static float Number(string s) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0;
 
 	// the mouse goes down on the object where "HUD camara" sees it (the pedals and the horn), and stays down
-	static void Hold(string name)
+	public static void Hold(string name)
 	{
 		GameObject target = Host.Find(name) ?? Host.Find(name + "(Clone)");
 		GameObject camera = Host.Find("HUD camara");
@@ -56,14 +56,26 @@ public static class Program
 		Host.Step();
 	}
 
+	public static void Release()
+	{
+		Host.MouseUp();
+		Host.Step();
+	}
+
+	// the screens on show first, then the texts outside them
 	static void Show()
 	{
+		string screens = "", texts = "";
 		foreach (GameObject go in Host.Objects())
-			if (go.transform.parent == null && (go.GetComponent<Canvas>() != null || go.GetComponent<MenuItemManager>() != null))
-				Console.WriteLine("screen " + go.name + Texts(go.transform));
-		foreach (GameObject go in Host.Objects())
-			if (go.transform.parent == null && go.GetComponent<Canvas>() == null && go.GetComponent<MenuItemManager>() == null && Texts(go.transform) != "")
-				Console.WriteLine("text " + go.name + Texts(go.transform));
+		{
+			if (go.transform.parent != null) continue;
+			string found = Texts(go.transform);
+			if (go.GetComponent<Canvas>() != null || go.GetComponent<MenuItemManager>() != null)
+				screens += "screen " + go.name + found + "\n";
+			else if (found != "")
+				texts += "text " + go.name + found + "\n";
+		}
+		Console.Write(screens + texts);
 		Console.WriteLine("money: " + PlayerPrefs.GetInt("Money"));
 		GameObject car = GameObject.FindWithTag("Player");
 		if (car != null)

@@ -33,19 +33,6 @@ static class Game
 	public static string OnShow => Host.Objects().Single(go => go.GetComponent<Canvas>() != null).name;
 	public static int Count(string name) => Host.Objects().Count(go => go.name == name);
 
-	public static void Hold(string control)
-	{
-		GameObject target = Host.Find(control + "(Clone)");
-		Host.MouseDown(Host.ScreenPoint(Host.Find("HUD camara").GetComponent<Camera>(), target.transform.position));
-		Host.Step();
-	}
-
-	public static void Release()
-	{
-		Host.MouseUp();
-		Host.Step();
-	}
-
 	// a traffic car from the pool, placed beside the player's car
 	public static GameObject Traffic(float dx, float dz, int index = 0)
 	{

@@ -36,9 +36,9 @@ public class GameTests
 		Assert.Equal("HUDScreen(Clone)", Game.OnShow);
 		Assert.Equal("40 km/hr", Game.Text("Speed"));
 		Host.Find("ObstacleManager(Clone)").SetActive(false);
-		Game.Hold("accelator");
+		Program.Hold("accelator");
 		Host.Wait(3);
-		Game.Release();
+		Program.Release();
 		Carmove car = Game.Car;
 		Assert.InRange(car._fCarSpeed, 99, 101);
 		Assert.Equal((car._fCarSpeed * 4).ToString("0") + " km/hr", Game.Text("Speed"));
@@ -49,7 +49,7 @@ public class GameTests
 		Assert.Contains(Host.Objects(), go => go.name.StartsWith("Road") && go.transform.position.z > car.transform.position.z + 100);
 		Host.Wait(1);
 		Assert.InRange(car._fCarSpeed, 99, 101);
-		Game.Hold("accelator");
+		Program.Hold("accelator");
 		Host.Wait(2);
 		Assert.Equal(150, car._fCarSpeed);
 		Assert.Empty(Host.Errors);
@@ -61,13 +61,13 @@ public class GameTests
 		Game.StartRun();
 		Carmove car = Game.Car;
 		car._fCarSpeed = 40;
-		Game.Hold("Brake");
+		Program.Hold("Brake");
 		Assert.True(car.goBrakelight1.activeSelf && car._goSmockTrail2.activeSelf);
 		Host.Wait(0.5f);
 		Assert.InRange(car._fCarSpeed, 24, 26);
 		Host.Wait(1);
 		Assert.Equal(10, car._fCarSpeed);
-		Game.Release();
+		Program.Release();
 		Host.Step();
 		Assert.False(car.goBrakelight1.activeSelf || car._goSmockTrail2.activeSelf);
 	}
@@ -98,11 +98,11 @@ public class GameTests
 		GameObject ahead = Game.Traffic(-2.5f, 10);
 		Host.Step();
 		float x = ahead.transform.position.x;
-		string output = Game.Output(() => { Game.Hold("Horn"); Host.Wait(0.3f); });
+		string output = Game.Output(() => { Program.Hold("Horn"); Host.Wait(0.3f); });
 		Assert.Contains("audio: play horn", output);
 		Assert.True(Carmove.BackMove && car._goheadlight1.activeSelf);
 		Assert.True(ahead.transform.position.x < x - 0.1f);
-		Game.Release();
+		Program.Release();
 		Assert.False(Carmove.BackMove || car._goheadlight1.activeSelf);
 	}
 

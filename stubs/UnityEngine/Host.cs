@@ -109,7 +109,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			foreach (GameObject go in sObjects.ToArray())
+			foreach (GameObject go in Objects())
 				foreach (Component c in go.mComponents.ToArray())
 					if (c is MonoBehaviour mb && mb.enabled && !mb.mbDestroyed && IsLive(go)) yield return mb;
 		}
@@ -148,13 +148,15 @@ namespace UnityEngine
 			MethodInfo m = Method(mb.GetType(), name);
 			if (m == null) return false;
 			try { m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null); }
-			catch (TargetInvocationException e)
-			{
-				string error = $"error: {mb.GetType().Name}.{name}: {e.InnerException}";
-				Errors.Add(error);
-				Console.WriteLine(error);
-			}
+			catch (TargetInvocationException e) { Report($"{mb.GetType().Name}.{name}: {e.InnerException}"); }
 			return true;
+		}
+
+		// a script's exception is logged and the game goes on, as in Unity
+		static void Report(string error)
+		{
+			Errors.Add("error: " + error);
+			Console.WriteLine("error: " + error);
 		}
 
 		// a message to every script on the object, as Unity sends OnMouseDown or OnCollisionEnter
@@ -184,7 +186,7 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			bool building = sbBuilding;
 			sbBuilding = true;
-			GameObject copy = CloneTree(original, map);
+			GameObject copy = CloneTree(original, null, map);
 			foreach (var pair in map)
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
 			sbBuilding = building;
@@ -195,9 +197,10 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static GameObject CloneTree(GameObject from, Dictionary<Object, Object> map)
+		static GameObject CloneTree(GameObject from, Transform parent, Dictionary<Object, Object> map)
 		{
 			var to = new GameObject(from.name) { tag = from.tag, mbActive = from.mbActive };
+			to.transform.parent = parent;
 			map[from] = to;
 			map[from.transform] = to.transform;
 			to.transform.localPosition = from.transform.localPosition;
@@ -205,13 +208,7 @@ namespace UnityEngine
 			to.transform.localScale = from.transform.localScale;
 			foreach (Component c in from.mComponents)
 				if (!(c is Transform) && !c.mbDestroyed) map[c] = to.Attach(c.GetType());
-			foreach (Transform child in from.transform)
-			{
-				GameObject childCopy = CloneTree(child.gameObject, map);
-				childCopy.transform.parent = to.transform;
-				childCopy.transform.localPosition = child.localPosition;
-				childCopy.transform.localRotation = child.localRotation;
-			}
+			foreach (Transform child in from.transform) CloneTree(child.gameObject, to.transform, map);
 			return to;
 		}
 
@@ -288,8 +285,7 @@ namespace UnityEngine
 				try { more = e.MoveNext(); }
 				catch (Exception ex)
 				{
-					Errors.Add("error: coroutine: " + ex);
-					Console.WriteLine("error: coroutine: " + ex);
+					Report("coroutine: " + ex);
 					return;
 				}
 				if (!more) { c.mStack.Pop(); continue; }

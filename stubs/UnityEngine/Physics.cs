@@ -83,10 +83,9 @@ namespace UnityEngine
 		static List<Collider> Colliders()
 		{
 			var list = new List<Collider>();
-			foreach (GameObject go in Host.sObjects)
-				if (Host.IsLive(go))
-					foreach (Component c in go.mComponents)
-						if (c is Collider col && col.enabled) list.Add(col);
+			foreach (GameObject go in Host.Objects())
+				foreach (Component c in go.mComponents)
+					if (c is Collider col && col.enabled) list.Add(col);
 			return list;
 		}
 
@@ -96,8 +95,8 @@ namespace UnityEngine
 		// one physics step: bodies move by their velocity, then the first step of each overlap is reported
 		internal static void Step()
 		{
-			foreach (GameObject go in Host.sObjects.ToArray())
-				if (Host.IsLive(go) && go.GetComponent<Rigidbody>() is Rigidbody rb)
+			foreach (GameObject go in Host.Objects())
+				if (go.GetComponent<Rigidbody>() is Rigidbody rb)
 					go.transform.position += rb.velocity * Time.deltaTime;
 			List<Collider> cols = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
