@@ -30,19 +30,19 @@ public class ActionEaseCubic : ActionEase
 		switch(_actionEaseType)
 		{
 		case ActionEaseType.ActionEaseIn:			
-			_easeActionCompletion = Mathf.Pow(_easeActionTimeRatio, _rateOfCompletion);
+			_easeActionCompletion = Mathf.Pow(_easeActionTimeRatio, 3);
 			break;
 		case ActionEaseType.ActionEaseOut:			
-			_easeActionCompletion = Mathf.Pow(_easeActionTimeRatio, _duration); //cubic to the power _duration
+			_easeActionCompletion = Mathf.Pow(_easeActionTimeRatio - 1, 3) + 1;
 			break;
 		case ActionEaseType.ActionEaseInOut:			
 			if(_easeActionTimeRatio <= 0.5)
 			{
-				_easeActionCompletion = 0.5f * Mathf.Pow(2*_easeActionTimeRatio, _rateOfCompletion);
+				_easeActionCompletion = 0.5f * Mathf.Pow(2*_easeActionTimeRatio, 3);
 			}
 			else
 			{
-				_easeActionCompletion = 1 - 0.5f*Mathf.Pow(2*(1-_easeActionTimeRatio), _rateOfCompletion);
+				_easeActionCompletion = 1 - 0.5f*Mathf.Pow(2*(1-_easeActionTimeRatio), 3);
 			}
 			
 			break;

@@ -43,7 +43,7 @@ public class ActionEaseElastic : ActionEase
 			{
 				float easeActionPeriod = _elasticRatio / 4.0f;
 				difference -= 1;
-				newValue =  -1*Mathf.Pow(2.0f , (10.0f * difference)) * Mathf.Sin((difference - easeActionPeriod) * (2 * Mathf.PI) / easeActionPeriod);
+				newValue =  -1*Mathf.Pow(2.0f , (10.0f * difference)) * Mathf.Sin((difference - easeActionPeriod) * (2 * Mathf.PI) / _elasticRatio);
 				
 			}
 			
@@ -59,7 +59,7 @@ public class ActionEaseElastic : ActionEase
 			else
 			{
 				float easeActionPeriod = _elasticRatio / 4.0f;
-				newValue = Mathf.Pow(2.0f , (-10 * difference)) * Mathf.Sin((difference - easeActionPeriod) * (2 * Mathf.PI) / easeActionPeriod) + 1.0f;
+				newValue = Mathf.Pow(2.0f , (-10 * difference)) * Mathf.Sin((difference - easeActionPeriod) * (2 * Mathf.PI) / _elasticRatio) + 1.0f;
 				
 			}
 			
@@ -78,9 +78,9 @@ public class ActionEaseElastic : ActionEase
 				float easeActionPeriod = _elasticRatio / 4.0f;
 				difference -= 1;
 				if (difference < 0)
-					newValue = -0.5f * Mathf.Pow(2.0f , (10 * difference)) * Mathf.Sin( (difference - easeActionPeriod) * (2 * Mathf.PI) / easeActionPeriod);
+					newValue = -0.5f * Mathf.Pow(2.0f , (10 * difference)) * Mathf.Sin( (difference - easeActionPeriod) * (2 * Mathf.PI) / _elasticRatio);
 				else 
-                    newValue = Mathf.Pow(2.0f , (-10 * difference)) * Mathf.Sin( (difference - easeActionPeriod) * (2 * Mathf.PI) / easeActionPeriod ) * 0.5f + 1;
+                    newValue = Mathf.Pow(2.0f , (-10 * difference)) * Mathf.Sin( (difference - easeActionPeriod) * (2 * Mathf.PI) / _elasticRatio ) * 0.5f + 1;
 			}
 			
 			_easeActionCompletion =  newValue;

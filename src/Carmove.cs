@@ -280,17 +280,16 @@ public class Carmove : MonoBehaviour {
 		}
 		
 		if(Input.GetMouseButtonUp(0)){
+			if(mbAccelarator){
+			mgoAccelarator.transform.eulerAngles = new Vector3 (270f, 0, 0f);
+			}
+			if(mbBrake){
+			mgoBrake.transform.eulerAngles= new Vector3 (270f, 0 , 0f);
+			}
 			mbAccelarator = false;
 			mbBrake = false;
 			if (Physics.Raycast (ray, out hit)){
-				if(hit.collider.name=="accelator(Clone)"){
-				mgoAccelarator.transform.eulerAngles = new Vector3 (270f, 0, 0f);
-				
-				}
-				else if(hit.collider.name=="Brake(Clone)"){
-				mgoBrake.transform.eulerAngles= new Vector3 (270f, 0 , 0f);
-				}
-				else if(hit.collider.name=="Horn(Clone)"){
+				if(hit.collider.name=="Horn(Clone)"){
 					mgoHorn.GetComponent <Renderer>().material.mainTexture = Texture1;
 				}
 				

@@ -7,17 +7,14 @@ public class MenuEntryAnimOverwite : MenuEntryAnimation{
 		_vEndScale = new Vector3(0.5f, 0.5f, 0.5f);
 		if(_bAdjustSizeAccordingToScreen)
 		{
-			_vStartScale.x *= mfResolutionFactor;
-			_vStartScale.y *= mfResolutionFactor;
 			_vEndScale.x *= mfResolutionFactor;
 			_vEndScale.y *= mfResolutionFactor;
 		}
 		if(_bAdjustPositionAccordingToScreen)
 		{
-			_vStartPos.x *= mfResolutionFactor;
 			_vEndPos.x *= mfResolutionFactor; 
 		}
-		gameObject.transform.position = _vStartPos;
+		gameObject.transform.localPosition = _vStartPos;
 		gameObject.transform.localScale = _vStartScale;
 		
 		

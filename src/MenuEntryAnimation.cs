@@ -54,7 +54,7 @@ public class MenuEntryAnimation : Menu
 
 	override public void EntryAnim()
 	{		    
-		gameObject.transform.position = _vStartPos;
+		gameObject.transform.localPosition = _vStartPos;
 		gameObject.transform.localScale = _vStartScale;
 
 		int i = 0;

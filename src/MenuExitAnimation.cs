@@ -52,7 +52,7 @@ public class MenuExitAnimation : Menu
 
 	public override void ExitAnim()
 	{		    
-		gameObject.transform.position = _vStartPos;
+		gameObject.transform.localPosition = _vStartPos;
 		gameObject.transform.localScale = _vStartScale;
 
 		int i = 0;

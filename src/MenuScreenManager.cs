@@ -43,10 +43,13 @@ public class MenuScreenManager : MonoBehaviour
 
 	public void PopScreen(string str)
 	{
-		foreach (GameObject go in mgoUIList)
+		for (int i = mgoUIList.Count - 1; i >= 0; i--)
 		{
-			DestroyObject(go);
-			return;
+			if (mgoUIList[i].name == str + "(Clone)")
+			{
+				DestroyObject(mgoUIList[i]);
+				return;
+			}
 		}
 	}
 		
@@ -77,6 +80,7 @@ public class MenuScreenManager : MonoBehaviour
 		{
 			if (mStrNextScreen == _arrUIMenuScreen[i].name)
 			{
+				mStrNextScreen = null;
 				CreateObject(_arrUIMenuScreen[i]);
 				return;
 			}

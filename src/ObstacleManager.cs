@@ -79,7 +79,7 @@ public class ObstacleManager : MonoBehaviour
 				Sppos = UnityEngine.Random.Range(-6.94f, 6.63f);
 		}
 		else{
-			swap = Random.Range(1, 6);
+			swap = Random.Range(1, 7);
 			if (swap == 1)
 			{
 				Sppos = -6.94f;

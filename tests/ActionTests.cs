@@ -108,18 +108,64 @@ public class ActionTests
 		Assert.Single(MenuScreenManager.Instance.mgoUIList);
 	}
 
+	[Fact]
+	public void PopScreenTakesTheTopScreenOfItsNameAndBringsBackNoScreenLoadedBefore()
+	{
+		Game.Load("menu");
+		Host.Wait(2);
+		Host.Click("Play");
+		Host.Wait(1);
+		var screens = MenuScreenManager.Instance.mgoUIList;
+		GameObject gameplay = Assert.Single(screens);
+		MenuScreenManager.Instance.PushScreen("Menu");
+		MenuScreenManager.Instance.PushScreen("Menu");
+		GameObject lower = screens[1];
+		Host.Wait(2);
+		MenuScreenManager.Instance.PopScreen("Menu");
+		Host.Wait(1);
+		Assert.Equal(new[] { gameplay, lower }, screens);
+		Assert.Equal(1, Game.Count("GameplayHandler(Clone)"));
+	}
+
+	[Fact]
+	public void ItemsAreFittedToTheScreenOnceAndPlacedFromTheirScreen()
+	{
+		Game.Load("menu");
+		GameObject prefab = Host.Find("MenuScreenManager").GetComponent<MenuScreenManager>()._arrUIMenuScreen[0];
+		prefab.transform.position = new Vector3(3, 1, 0);
+		foreach (Transform item in prefab.transform)
+			if (item.name == "Title")
+			{
+				var fitted = item.GetComponent<MenuEntryAnimOverwite>();
+				fitted._bAdjustSizeAccordingToScreen = fitted._bAdjustPositionAccordingToScreen = true;
+				fitted._vStartPos = new Vector3(1.5f, 6, 0);
+			}
+		Host.Wait(2);
+		// 1280 x 720 is a third wider than 4:3
+		Transform title = Host.Find("Title").transform, play = Host.Find("Play").transform;
+		Assert.Equal(0.5f * 4 / 3, title.localScale.x, 3);
+		title.GetComponent<MenuEntryAnimOverwite>().EntryAnim();
+		Assert.Equal(4 / 3f, title.localScale.x, 3);
+		Assert.Equal("(5.00, 7.00, 0.00)", title.position.ToString());
+		play.GetComponent<MenuEntryAnimation>().EntryAnim();
+		Assert.Equal("(3.00, -5.00, 0.00)", play.position.ToString());
+		play.GetComponent<MenuExitAnimation>().ExitAnim();
+		Assert.Equal("(3.00, -1.00, 0.00)", play.position.ToString());
+	}
+
+	// where the eased move is after a number of frames (15 is half its time): cubic is t^3, elastic swings with its period
 	[Theory]
 	[InlineData("None", ActionEaseType.ActionEaseIn, 5, 5)]
-	[InlineData("Cubic", ActionEaseType.ActionEaseIn, 2, 3)]
-	[InlineData("Cubic", ActionEaseType.ActionEaseOut, 7, 7.2f)]
-	[InlineData("Cubic", ActionEaseType.ActionEaseInOut, 4, 6)]
+	[InlineData("Cubic", ActionEaseType.ActionEaseIn, 1.2f, 1.3f)]
+	[InlineData("Cubic", ActionEaseType.ActionEaseOut, 8.7f, 8.8f)]
+	[InlineData("Cubic", ActionEaseType.ActionEaseInOut, 0.7f, 0.8f, 8)]
 	[InlineData("Expontential", ActionEaseType.ActionEaseIn, 0, 1)]
 	[InlineData("Expontential", ActionEaseType.ActionEaseOut, 9, 10)]
 	[InlineData("Expontential", ActionEaseType.ActionEaseInOut, 4, 6)]
-	[InlineData("Elastic", ActionEaseType.ActionEaseIn, 0, 1)]
-	[InlineData("Elastic", ActionEaseType.ActionEaseOut, 9, 11)]
-	[InlineData("Elastic", ActionEaseType.ActionEaseInOut, 9, 11)]
-	public void AnEaseShapesTheActionItWrapsAndEndsItAtItsDuration(string ease, ActionEaseType type, float lowAtHalf, float highAtHalf)
+	[InlineData("Elastic", ActionEaseType.ActionEaseIn, 6, 6.2f, 29)]
+	[InlineData("Elastic", ActionEaseType.ActionEaseOut, 13.6f, 13.9f, 4)]
+	[InlineData("Elastic", ActionEaseType.ActionEaseInOut, 4.9f, 5.1f)]
+	public void AnEaseShapesTheActionItWrapsAndEndsItAtItsDuration(string ease, ActionEaseType type, float low, float high, int frames = 15)
 	{
 		GameObject item = Item(out _);
 		ActionMoveTo move = ActionMoveTo.create(item, item, new Vector3(10, 0, 0), 0.5f);
@@ -131,9 +177,9 @@ public class ActionTests
 			_ => ActionEaseElastic.create,
 		};
 		create(item, move, type).startAction();
-		Host.Step(15);
-		Assert.InRange(item.transform.position.x, lowAtHalf, highAtHalf);
-		Host.Step(14);
+		Host.Step(frames);
+		Assert.InRange(item.transform.position.x, low, high);
+		Host.Step(29 - frames);
 		Assert.NotEqual(10, item.transform.position.x);
 		Assert.True(Count(item) > 0);
 		Host.Step();

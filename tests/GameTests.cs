@@ -118,6 +118,17 @@ public class GameTests
 		Host.Step();
 		Assert.Empty(manager.Vehiclelist);
 		Assert.False(traffic.activeSelf);
+
+		// lane by lane, the traffic comes in each of the six lanes
+		Game.Car.transform.position += new Vector3(50, 0, 0);
+		var seen = new System.Collections.Generic.List<float>();
+		for (int i = 0; i < 300; i++, Host.Step())
+		{
+			Game.Car.transform.position += new Vector3(0, 0, 21);
+			seen.AddRange(manager.Vehiclelist.Select(car => car.transform.position.x));
+		}
+		foreach (float lane in new[] { -6.94f, -4.42f, -1.6f, 1.3f, 3.83f, 6.63f })
+			Assert.Contains(seen, x => System.Math.Abs(x - lane) < 0.1f);
 	}
 
 	[Fact]
