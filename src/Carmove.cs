@@ -281,10 +281,10 @@ public class Carmove : MonoBehaviour {
 		
 		if(Input.GetMouseButtonUp(0)){
 			if(mbAccelarator){
-			mgoAccelarator.transform.eulerAngles = new Vector3 (270f, 0, 0f);
+				mgoAccelarator.transform.eulerAngles = new Vector3 (270f, 0, 0f);
 			}
 			if(mbBrake){
-			mgoBrake.transform.eulerAngles= new Vector3 (270f, 0 , 0f);
+				mgoBrake.transform.eulerAngles= new Vector3 (270f, 0 , 0f);
 			}
 			mbAccelarator = false;
 			mbBrake = false;
