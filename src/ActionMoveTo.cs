@@ -48,7 +48,7 @@ public class ActionMoveTo : ActionBase {
 	{
 		base.startAction();
 
-		_startPosition = _targetObject.transform.position;
+		_startPosition = _targetObject.transform.localPosition;
 		_destinationPosition = _moveByPosition -_startPosition;
 		_rateOfCompletion = 1/_duration;
 		
@@ -69,7 +69,7 @@ public class ActionMoveTo : ActionBase {
 		if(_magnitudeDisplacement>0)
 		{			
 			pos = _startPosition +  (_normalizedPosition*(_magnitudeDistance*_magnitudeDisplacement));
-			_targetObject.transform.position = pos;
+			_targetObject.transform.localPosition = pos;
 		}
 	}
 }

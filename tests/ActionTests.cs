@@ -149,6 +149,8 @@ public class ActionTests
 		Assert.Equal("(5.00, 7.00, 0.00)", title.position.ToString());
 		play.GetComponent<MenuEntryAnimation>().EntryAnim();
 		Assert.Equal("(3.00, -5.00, 0.00)", play.position.ToString());
+		Host.Wait(1);
+		Assert.Equal("(3.00, -1.00, 0.00)", play.position.ToString());
 		play.GetComponent<MenuExitAnimation>().ExitAnim();
 		Assert.Equal("(3.00, -1.00, 0.00)", play.position.ToString());
 	}
